@@ -7,3 +7,18 @@ public enum Export
 	Static = 1,
 	Sealed = 2
 }
+
+/// <summary>
+/// 导出到脚本
+/// </summary>
+public class ExportAttribute : System.Attribute
+{
+	public Export Export { get; set; }
+}
+
+/// <summary>
+/// 不导出到脚本
+/// </summary>
+public class NotExportAttribute : System.Attribute
+{
+}

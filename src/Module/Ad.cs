@@ -11,13 +11,14 @@ namespace Module
 		[NotExport]
 		public static void Init()
 		{
-
+			AdService.Init();
 		}
 
 		public delegate void RewardCallback();
 
 		public static void ShowAd(RewardCallback callback)
 		{
+			AdService.ShowRewarded(callback.Invoke);
 		}
 	}
 }

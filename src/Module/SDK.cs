@@ -16,6 +16,7 @@ namespace Module
 		[NotExport]
 		public static void Init()
 		{
+			Installed = true;
 		}
 
 		public static string Type { get { return "quick"; } }
