@@ -42,6 +42,7 @@ namespace Module
 		public static NPC Create(int id, int resid)
 		{
 			var npc = Pool.Acquire<NPC>();
+			npc.transform.parent = Actors;
 
 			npc.Define = resid;
 			// GetDefine must be assigned before the first Create, because it is called without a
