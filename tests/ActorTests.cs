@@ -62,7 +62,7 @@ public class ActorTests
 		Assert.Equal(new[] { "Load", "Birth" }, define.Calls);
 		Assert.Equal(new[] { 5f, 2f, 0.5f, 3f }, new[] { npc.RunSpeed, npc.WalkSpeed, npc.Radius, npc.Volume });
 		Assert.NotNull(npc.Model.Display);
-		Assert.Equal("run", npc.Model.Movement);
+		Assert.Equal("run", npc.Model.Playing);
 	}
 
 	[Fact]
