@@ -11,6 +11,7 @@ GameObject scene = new GameObject("Main");
 scene.AddComponent<Game>();
 scene.AddComponent<Test>();
 Frames();
+Game.OnSceneLoad += () => Console.WriteLine("scene loaded, roots kept: " + Object.FindObjectsOfType<Game>().Length);
 SceneManager.LoadScene("Main");
 Frames();
 Console.WriteLine("SDK.Installed: " + SDK.Installed);
