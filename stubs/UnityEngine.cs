@@ -308,7 +308,6 @@ namespace UnityEngine.SceneManagement
 {
 	public struct Scene
 	{
-		public string name;
 	}
 
 	public enum LoadSceneMode
@@ -328,7 +327,7 @@ namespace UnityEngine.SceneManagement
 			foreach (GameObject root in Object.all.OfType<GameObject>().Where(go => go.transform.parent == null && !go.kept).ToArray())
 				Object.DestroyImmediate(root);
 			if (sceneLoaded != null)
-				sceneLoaded(new Scene { name = sceneName }, LoadSceneMode.Single);
+				sceneLoaded(new Scene(), LoadSceneMode.Single);
 		}
 	}
 }
