@@ -81,6 +81,7 @@ namespace UnityEngine
 		{
 			base.destroy();
 			transform.parent = null;
+			transform.destroy();
 			foreach (Component component in components.ToArray())
 				component.destroy();
 			foreach (Transform child in transform.children.ToArray())
