@@ -61,7 +61,7 @@ public abstract class Actor
 			Model.Play();
 	}
 
-	protected abstract Model OnLoad(Vector3 position, Quaternion roration, ref float runspeed, ref float walkspeed, ref float radius, ref float volume);
+	protected abstract Model OnLoad(Vector3 position, Quaternion rotation, ref float runspeed, ref float walkspeed, ref float radius, ref float volume);
 	protected abstract void OnBirth();
 	protected abstract void OnDeath();
 	protected abstract void Release();

@@ -55,13 +55,13 @@ namespace Module
 		/// 加载时的处理
 		/// </summary>
 		/// <param name="position">锚点的相对位置</param>
-		/// <param name="roration">锚点的朝向</param>
+		/// <param name="rotation">锚点的朝向</param>
 		/// <param name="runspeed">奔跑速度</param>
 		/// <param name="walkspeed">走路速度</param>
 		/// <param name="radius">自身半径</param>
 		/// <param name="volume">所处的容积</param>
 		/// <returns>模型</returns>
-		protected override Model OnLoad(Vector3 position, Quaternion roration, ref float runspeed, ref float walkspeed, ref float radius, ref float volume)
+		protected override Model OnLoad(Vector3 position, Quaternion rotation, ref float runspeed, ref float walkspeed, ref float radius, ref float volume)
 		{
 			runspeed = define.runspeed;
 			walkspeed = define.walkspeed;
@@ -72,13 +72,13 @@ namespace Module
 
 			if (define.block)
 			{
-				model = Entity<Model>.Create(define.model, position, roration);
+				model = Entity<Model>.Create(define.model, position, rotation);
 				modelload();
 			}
 			else
 			{
 				// 异步加载模型
-				model = Entity<Model>.Create(define.model, position, roration, _onload);
+				model = Entity<Model>.Create(define.model, position, rotation, _onload);
 			}
 
 			define.Load(this, model);
